@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace KjoreskoleVer2
+{
+    public partial class Unnastyring : UserControl
+    {
+        public Unnastyring()
+        {
+            // Required to initialize variables
+            InitializeComponent();
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            storyRatt.Begin();
+        }
+    }
+}
