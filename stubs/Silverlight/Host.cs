@@ -73,9 +73,20 @@ namespace Silverlight
             Raise(Application.Current.OnExit);
         }
 
+        // What the application's code leaves unhandled goes to Application.UnhandledException, as in Silverlight.
         void Raise(Action work)
         {
-            work();
+            try
+            {
+                work();
+            }
+            catch (Exception e)
+            {
+                ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = e };
+                Application.Current.OnUnhandledException(args);
+                if (!args.Handled)
+                    throw;
+            }
         }
 
         void Show()

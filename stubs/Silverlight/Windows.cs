@@ -53,6 +53,11 @@ namespace System.Windows
             if (Exit != null) Exit(this, EventArgs.Empty);
         }
 
+        internal void OnUnhandledException(ApplicationUnhandledExceptionEventArgs e)
+        {
+            if (UnhandledException != null) UnhandledException(this, e);
+        }
+
         // Builds the XAML that the component's assembly holds as "/Assembly;component/Name.xaml" onto the component.
         public static void LoadComponent(object component, Uri resourceLocator)
         {

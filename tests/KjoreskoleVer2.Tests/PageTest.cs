@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Windows;
+using System.Windows.Controls;
 using Silverlight;
 using Xunit;
 
@@ -64,6 +66,30 @@ namespace KjoreskoleVer2.Tests
 
             // Once Neste is disabled, Ferdig no longer takes the checked alternative as an answer.
             Assert.Contains(resultat, Kjor("3", "6", "2", "6", "1", "7", "2", "7"));
+        }
+
+        [Fact]
+        public void UhandtertFeilGaarTilSidenMedEval()
+        {
+            TextWriter konsoll = Console.Error;
+            StringWriter side = new StringWriter();
+            StringWriter ut = new StringWriter();
+            Console.SetError(side);
+            try
+            {
+                Host host = new Host(ut);
+                host.Start(typeof(App));
+                Button neste = (Button)((Page)Application.Current.RootVisual).FindName("btnNeste");
+                neste.Click += delegate { throw new InvalidOperationException("Testfeil"); };
+                ut.GetStringBuilder().Clear();
+                host.Command("6");
+            }
+            finally
+            {
+                Console.SetError(konsoll);
+            }
+            Assert.Contains("throw new Error(\"Unhandled Error in Silverlight 2 Application Testfeil\\n", side.ToString());
+            Assert.Contains("2 av 3", ut.ToString());
         }
     }
 }
